@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Applies img once, or an empty texture when none is set.
+/// </summary>
+public class MudarTextura : MonoBehaviour {
+
+	public Texture2D img;
+
+	public virtual void  OnEnable (){
+		if(img) renderer.material.mainTexture = img;
+		else {
+			Texture vazio = new Texture2D(0, 0);
+			renderer.material.mainTexture = vazio;
+		}
+		enabled = false;
+	}
+}
