@@ -22,13 +22,11 @@ public class AnimaTextura : MonoBehaviour {
 	
 	public virtual void  Tocar (){
 		crono += Time.deltaTime;
-		// At the last frame crono is not reset, so when looping the next frame switches again
-		// immediately.
 		if(crono > rel){
 			if(indice + 1 < clipe.Length){
 				indice++;
 				crono = 0;
-			} else if(loop) indice = 0;
+			} else if(loop) { indice = 0; crono = 0; }
 			else enabled = false;
 		}
 		renderer.material.mainTexture = clipe[indice];

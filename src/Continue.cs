@@ -21,7 +21,7 @@ public class Continue : MonoBehaviour {
 			for(var i = 0; i < controle.constelacao.Length; i++){
 				// Only stars with a saved key are restored, and a nonzero value means already
 				// collected, so that star is hidden.
-				if(PlayerPrefs.HasKey("ssar" + i)){
+				if(PlayerPrefs.HasKey("ssar" + controle.constelacao[i].id)){
 					controle.constelacao[i].pega = PlayerPrefs.GetFloat("ssar" + controle.constelacao[i].id);
 					if(controle.constelacao[i].pega != 0){
 						controle.constelacao[i].gameObject.SetActive(false);
@@ -39,7 +39,7 @@ public class Continue : MonoBehaviour {
 			for(var i = 0; i < controle.constelacao.Length; i++){
 				// Writes 0 rather than deleting, so the keys still exist and Star.OnEnable keeps
 				// the star active.
-				PlayerPrefs.SetFloat("ssar" + i, 0);
+				PlayerPrefs.SetFloat("ssar" + controle.constelacao[i].id, 0);
 				controle.constelacao[i].pega = 0;
 				controle.constelacao[i].gameObject.SetActive(true);
 			}
