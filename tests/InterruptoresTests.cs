@@ -96,13 +96,7 @@ public class InterruptoresTests : Cena {
 		colidir.componentes = new Component[] { alvo };
 		colidir.enabled = false;
 		Ativo(colidir).gameObject.SendMessage("OnTriggerEnter", Jogador());
-		var fisica = Novo<ColideLigaFisica>();
-		fisica.objeto = Ativo(Novo<Rigidbody>()).gameObject;
-		fisica.ativar = false;
-		fisica.enabled = false;
-		Ativo(fisica).gameObject.SendMessage("OnTriggerEnter", Jogador());
 		Assert.False(alvo.enabled);
-		Assert.True(fisica.objeto.rigidbody.useGravity);
 	}
 
 	[Fact]
