@@ -2,6 +2,7 @@
 // the members the scripts call. Activation drives the lifecycle of the scripts (see MonoBehaviour.cs).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine {
 
@@ -101,7 +102,7 @@ namespace UnityEngine {
 		}
 
 		internal MonoBehaviour[] Scripts (){
-			return componentes.FindAll(c => c is MonoBehaviour).ConvertAll(c => (MonoBehaviour)c).ToArray();
+			return componentes.OfType<MonoBehaviour>().ToArray();
 		}
 	}
 
