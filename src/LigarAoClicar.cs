@@ -13,8 +13,8 @@ public class LigarAoClicar : MonoBehaviour {
 	public virtual void  LigarComponentes (){
 		for(var i = 0; i < componentes.Length; i++){
 			var obj = (componentes[i] as Behaviour);
-			// Every entry must be a Behaviour, since there is no check here.
-			obj.enabled = ativar;
+			// Entries that are not Behaviours are skipped.
+			if(obj) obj.enabled = ativar;
 			if(i == componentes.Length -1) if(!permanente) this.enabled = false;
 		}
 	}

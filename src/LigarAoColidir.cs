@@ -19,7 +19,7 @@ public class LigarAoColidir : MonoBehaviour {
 	public virtual void  LigarComponentes (){
 		for(var i = 0; i < componentes.Length; i++){
 			var obj = (componentes[i] as Behaviour);
-			obj.enabled = ativar;
+			if(obj) obj.enabled = ativar;
 		}
 		// Non-permanent instances disable themselves after the first trigger.
 		this.enabled = permanente;

@@ -18,7 +18,7 @@ public class LigarAoSairColisao : MonoBehaviour {
 	public virtual void  LigarComponentes (){
 		for(var i = 0; i < componentes.Length; i++){
 			var obj = (componentes[i] as Behaviour);
-			obj.enabled = ativar;
+			if(obj) obj.enabled = ativar;
 		}
 	}
 }

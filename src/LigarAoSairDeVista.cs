@@ -12,7 +12,7 @@ public class LigarAoSairDeVista : MonoBehaviour {
 		if(enabled){
 			for(var i = 0; i < componentes.Length; i++){
 				var obj = (componentes[i] as Behaviour);
-				obj.enabled = ativar;
+				if(obj) obj.enabled = ativar;
 				if(i == componentes.Length-1) enabled = false;
 			}
 		}

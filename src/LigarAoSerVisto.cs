@@ -13,7 +13,7 @@ public class LigarAoSerVisto : MonoBehaviour {
 		if(renderer.isVisible){
 			for(var i = 0; i < componentes.Length; i++){
 				var obj = (componentes[i] as Behaviour);
-				obj.enabled = ativar;
+				if(obj) obj.enabled = ativar;
 				if(i == componentes.Length-1) enabled = false;
 			}
 		}
@@ -23,7 +23,7 @@ public class LigarAoSerVisto : MonoBehaviour {
 		if(enabled){
 			for(var i = 0; i < componentes.Length; i++){
 				var obj = (componentes[i] as Behaviour);
-				obj.enabled = ativar;
+				if(obj) obj.enabled = ativar;
 				if(i == componentes.Length-1) enabled = false;
 			}
 		}

@@ -64,14 +64,14 @@ public class Star : MonoBehaviour {
 			// Nearer stars move faster: at 5 units speed is 4, at 20 units it is 1.
 			vel = 20 / Vector3.Distance(transform.position, controle.transform.position);
 			if(mover == 0)
-				if(Vector3.Distance(transform.localPosition, pos1) > 0.01f)
+				if(Mathf.Abs(transform.localPosition.y - pos1.y) > 0.01f)
 				{ var altura = Mathf.MoveTowards(transform.localPosition.y, pos1.y, vel * Time.deltaTime);
 				var posicao = transform.localPosition;
 				posicao.y = altura;
 				transform.localPosition = posicao;}
 				else mover = 1;
 			else
-				if(Vector3.Distance(transform.localPosition, pos2) > 0.01f)
+				if(Mathf.Abs(transform.localPosition.y - pos2.y) > 0.01f)
 				{ var altura = Mathf.MoveTowards(transform.localPosition.y, pos2.y, vel * Time.deltaTime);
 				var posicao = transform.localPosition;
 				posicao.y = altura;

@@ -44,6 +44,8 @@ public class Transforma : UnityEngine.MonoBehaviour
         // Each enable restarts the sequence from the first step. This reads destino[0], so destino
         // must be non-empty.
         indice                  = 0;
+        crono                   = 0;
+        moveu                   = rodou = escalou = false;
         Velocidades ();
         // Disabled channels are marked as already reached, so the finish check in Executar only
         // waits on the active channels.

@@ -86,6 +86,10 @@ namespace UnityEngine {
 
 	public static class Mathf {
 
+		public static float Abs (float valor){
+			return Math.Abs(valor);
+		}
+
 		public static float MoveTowards (float atual, float alvo, float passo){
 			if(Math.Abs(alvo - atual) <= passo) return alvo;
 			return atual + Math.Sign(alvo - atual) * passo;

@@ -33,6 +33,19 @@ public class TransformaTests : Cena {
 	}
 
 	[Fact]
+	public void ReligarNoMeioDoPassoRecomecaOPasso (){
+		var passo = Jogo.Passo(0, 0, 2, 0, 1);
+		passo.espera = 2;
+		var caminho = Ligar(Jogo.Caminho("caminho", true, passo));
+		Host.Step(60);
+		caminho.enabled = false;
+		caminho.transform.position = new Vector3(0, 0, 0);
+		caminho.enabled = true;
+		Host.Step(25);
+		Assert.InRange(caminho.transform.position.z, 0.9f, 1.1f);
+	}
+
+	[Fact]
 	public void VelocidadeFixaValeParaOPassoTodo (){
 		var passo = Jogo.Passo(0, 0, 2, 0, 1);
 		passo.velocidade = 4;
