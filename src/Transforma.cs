@@ -1,13 +1,14 @@
-[System.Serializable()]
-[UnityEngine.ExecuteInEditMode()]
-public class Transforma : UnityEngine.MonoBehaviour
+using UnityEngine;
+
+[ExecuteInEditMode]
+public class Transforma : MonoBehaviour
 {
     public  string        nome;
     public  bool          mover      = true;   
     public  bool          rodar      = true;
     public  bool          escala     = true;
     public  ConfigTrans   config;  
-    private UnityEngine.GameObject     alvo;
+    private GameObject                 alvo;
     private float                      crono;
     private bool                       moveu;
     private bool                       rodou;
@@ -20,15 +21,15 @@ public class Transforma : UnityEngine.MonoBehaviour
     public Passeio[]        destino;    
     public  int             indice;
     public  bool            loop            = true;       
-    public  UnityEngine.Vector3    distance        = new UnityEngine.Vector3(0.001f,0.01f,0.01f);   
+    public  Vector3         distance        = new Vector3(0.001f,0.01f,0.01f);   
     public  bool            capturar;
     public  bool            transformar;
     public  bool            permanente;
     public virtual void OnEnable ()
     {        
-        config                  = (ConfigTrans)gameObject.GetComponent(typeof(ConfigTrans));
+        config                  = gameObject.GetComponent<ConfigTrans>();
         if (!config) {
-            config              = (ConfigTrans)gameObject.AddComponent(typeof(ConfigTrans));
+            config              = gameObject.AddComponent<ConfigTrans>();
             config.agente       = this;
         }
         // Only one Transforma drives a ConfigTrans at a time. Enabling this one disables the
@@ -62,11 +63,11 @@ public class Transforma : UnityEngine.MonoBehaviour
         // duracao 2 gives vel 1.5 per second. With duracao 0 the position and scale snap at once
         // and count as reached.
         if (destino[indice].velocidade == 0)       {
-            float teste; 
+            float distancia; 
             if (mover) {
                 if (destino[indice].duracao > 0) {                     
-                    teste           = UnityEngine.Vector3.Distance(alvo.transform.localPosition, destino[indice].destino.localPosition);
-                    vel             = teste / destino[indice].duracao;
+                    distancia       = Vector3.Distance(alvo.transform.localPosition, destino[indice].destino.localPosition);
+                    vel             = distancia / destino[indice].duracao;
                 }
                 else                {
                     alvo.transform.localPosition = destino[indice].destino.localPosition;                
@@ -85,8 +86,8 @@ public class Transforma : UnityEngine.MonoBehaviour
             }
             if (escala) {                
                 if (destino[indice].duracao > 0) {
-                    teste           = UnityEngine.Vector3.Distance(alvo.transform.localScale, destino[indice].destino.localScale);
-                    velS            = teste / destino[indice].duracao;
+                    distancia       = Vector3.Distance(alvo.transform.localScale, destino[indice].destino.localScale);
+                    velS            = distancia / destino[indice].duracao;
                 }
                 else {
                     alvo.transform.localScale = destino[indice].destino.localScale;                
@@ -107,7 +108,7 @@ public class Transforma : UnityEngine.MonoBehaviour
     {
         // The sequence only advances in play mode. In the editor, Update only serves the capturar
         // and transformar flags.
-        if (UnityEngine.Application.isPlaying)
+        if (Application.isPlaying)
             Executar ();
         // Capturar copies the object's current pose into the selected step. It acts once and then
         // resets itself.
@@ -136,7 +137,7 @@ public class Transforma : UnityEngine.MonoBehaviour
             enabled         = false;            
         else {
             if (mover && !moveu) {                
-                float   dist    = UnityEngine.Vector3.Distance(alvo.transform.localPosition, destino[indice].destino.localPosition);                   
+                float   dist    = Vector3.Distance(alvo.transform.localPosition, destino[indice].destino.localPosition);                   
                 // A channel snaps exactly onto its target once it is within its tolerance. This
                 // keeps MoveTowards from leaving small residual gaps.
                 if (dist <= distance.x){
@@ -144,33 +145,33 @@ public class Transforma : UnityEngine.MonoBehaviour
                     moveu = true;
                 }
                 else 
-                    alvo.transform.localPosition = UnityEngine.Vector3.MoveTowards(alvo.transform.localPosition, destino[indice].destino.localPosition, vel * UnityEngine.Time.deltaTime);                
+                    alvo.transform.localPosition = Vector3.MoveTowards(alvo.transform.localPosition, destino[indice].destino.localPosition, vel * Time.deltaTime);                
             }  
             if (rodar && !rodou) {
                 // Only the quaternion x, y, z parts are compared, so distance.y is a threshold on
                 // that vector, not an angle in degrees.
-                float dist      = UnityEngine.Vector3.Distance(new UnityEngine.Vector3(alvo.transform.rotation.x,  alvo.transform.rotation.y,  alvo.transform.rotation.z), 
-                                                    new UnityEngine.Vector3(destino[indice].destino.rotation.x, destino[indice].destino.rotation.y, destino[indice].destino.rotation.z));                
+                float dist      = Vector3.Distance(new Vector3(alvo.transform.rotation.x,  alvo.transform.rotation.y,  alvo.transform.rotation.z), 
+                                                    new Vector3(destino[indice].destino.rotation.x, destino[indice].destino.rotation.y, destino[indice].destino.rotation.z));                
                 if (dist <= distance.y) {
                     alvo.transform.eulerAngles = destino[indice].destino.eulerAngles;
                     rodou       = true;
                 }
                 else 
-                    alvo.transform.rotation = UnityEngine.Quaternion.RotateTowards(alvo.transform.rotation, destino[indice].destino.rotation, velR * rotaModifica * UnityEngine.Time.deltaTime);                            
+                    alvo.transform.rotation = Quaternion.RotateTowards(alvo.transform.rotation, destino[indice].destino.rotation, velR * rotaModifica * Time.deltaTime);                            
             }  
             if (escala && !escalou) {                
-                float   dist    = UnityEngine.Vector3.Distance(alvo.transform.localScale, destino[indice].destino.localScale);
+                float   dist    = Vector3.Distance(alvo.transform.localScale, destino[indice].destino.localScale);
                 if (dist <= distance.z)       {
                     alvo.transform.localScale = destino[indice].destino.localScale;
                     escalou     = true;
                 }
                 else
-                    alvo.transform.localScale = UnityEngine.Vector3.MoveTowards(alvo.transform.localScale, destino[indice].destino.localScale, velS * UnityEngine.Time.deltaTime * scaleMod);                
+                    alvo.transform.localScale = Vector3.MoveTowards(alvo.transform.localScale, destino[indice].destino.localScale, velS * Time.deltaTime * scaleMod);                
             }
             // The pause (espera) only starts counting once every active channel has reached its
             // target.
             if (moveu && rodou && escalou)       {
-                crono               += UnityEngine.Time.deltaTime;
+                crono               += Time.deltaTime;
                 if (crono >= destino[indice].espera) {
                     crono           = 0;
                     // The linked component is switched as the step ends, before the index

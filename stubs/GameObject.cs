@@ -73,6 +73,10 @@ namespace UnityEngine {
 			return componentes.Find(tipo.IsInstanceOfType);
 		}
 
+		public T GetComponent<T> () where T : Component {
+			return (T)GetComponent(typeof(T));
+		}
+
 		public Component AddComponent (Type tipo){
 			var componente = (Component)Activator.CreateInstance(tipo);
 			componente.gameObject = this;
