@@ -26,9 +26,8 @@ public class ColorFade : MonoBehaviour {
 	public virtual void  Update (){
 		// Exact compare is reliable because MoveTowards lands exactly on the target.
 		if(renderer.material.color.a != outs){ 
-			var alfa = Mathf.MoveTowards(renderer.material.color.a, outs, velocidade * Time.deltaTime);
 			var cor = renderer.material.color;
-			cor.a = alfa;
+			cor.a = Mathf.MoveTowards(cor.a, outs, velocidade * Time.deltaTime);
 			renderer.material.color = cor;
 		} else enabled = false;
 	}

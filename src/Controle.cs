@@ -30,18 +30,10 @@ public class Controle : MonoBehaviour {
 			telaContinua.placares[0] = estrelas;
 			telaContinua.gameObject.SetActive(true);
 			placar.text = "x " + estrelas;
-			// Each axis is restored separately into the object's position.
-			float valor = PlayerPrefs.GetFloat("xpos");
 			Vector3 posicao = transform.position;
-			posicao.x = valor;
-			transform.position = posicao;
-			valor = PlayerPrefs.GetFloat("ypos");
-			posicao = transform.position;
-			posicao.y = valor;
-			transform.position = posicao;
-			valor = PlayerPrefs.GetFloat("zpos");
-			posicao = transform.position;
-			posicao.z = valor;
+			posicao.x = PlayerPrefs.GetFloat("xpos");
+			posicao.y = PlayerPrefs.GetFloat("ypos");
+			posicao.z = PlayerPrefs.GetFloat("zpos");
 			transform.position = posicao;
 		} else {
 			StartCoroutine(Ajuda());

@@ -9,10 +9,7 @@ public class MudarTextura : MonoBehaviour {
 
 	public virtual void  OnEnable (){
 		if(img) renderer.material.mainTexture = img;
-		else {
-			Texture vazio = new Texture2D(0, 0);
-			renderer.material.mainTexture = vazio;
-		}
+		else renderer.material.mainTexture = new Texture2D(0, 0);
 		enabled = false;
 	}
 }

@@ -65,16 +65,14 @@ public class Star : MonoBehaviour {
 			vel = 20 / Vector3.Distance(transform.position, controle.transform.position);
 			if(mover == 0)
 				if(Mathf.Abs(transform.localPosition.y - pos1.y) > 0.01f)
-				{ var altura = Mathf.MoveTowards(transform.localPosition.y, pos1.y, vel * Time.deltaTime);
-				var posicao = transform.localPosition;
-				posicao.y = altura;
+				{ var posicao = transform.localPosition;
+				posicao.y = Mathf.MoveTowards(posicao.y, pos1.y, vel * Time.deltaTime);
 				transform.localPosition = posicao;}
 				else mover = 1;
 			else
 				if(Mathf.Abs(transform.localPosition.y - pos2.y) > 0.01f)
-				{ var altura = Mathf.MoveTowards(transform.localPosition.y, pos2.y, vel * Time.deltaTime);
-				var posicao = transform.localPosition;
-				posicao.y = altura;
+				{ var posicao = transform.localPosition;
+				posicao.y = Mathf.MoveTowards(posicao.y, pos2.y, vel * Time.deltaTime);
 				transform.localPosition = posicao;}
 				else mover = 0;
 			// Spins at 90 times vel degrees per second around the world up axis.
