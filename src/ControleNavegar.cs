@@ -52,8 +52,6 @@ public class ControleNavegar : MonoBehaviour {
 				mostradorMover.text = "" + (velocidadeAtual-5);
 			}
 		} else if(valor == 2){
-			// This reassignment is never read afterwards.
-			valor = -1;
 			if(visao > minV){
 				visao--;
 				PlayerPrefs.SetInt("vv", visao);
@@ -61,7 +59,6 @@ public class ControleNavegar : MonoBehaviour {
 				mostradorVisao.text = "" + (visao-1);
 			}
 		} else {
-			valor = 1;
 			if(visao < maxV){
 				visao++;
 				PlayerPrefs.SetInt("vv", visao);

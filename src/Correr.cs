@@ -30,7 +30,7 @@ public class Correr : MonoBehaviour {
 		}
 		// Return toggles the settings panel, but not while the intro is active.
 		if(Input.GetKeyDown(KeyCode.Return) && !control.introducao.active) {
-			ajuste.SetActive(!ajuste.gameObject.active);
+			ajuste.SetActive(!ajuste.active);
 			Screen.showCursor = controle.gameObject.active;
 		}
 	}

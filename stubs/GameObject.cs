@@ -63,7 +63,6 @@ namespace UnityEngine {
 			cena.Add(this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public bool active { get { return ativo; } }
 		public Renderer renderer { get { return (Renderer)GetComponent(typeof(Renderer)); } }
 		public AudioSource audio { get { return (AudioSource)GetComponent(typeof(AudioSource)); } }
